@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+//This script is called when the player wants to get back to the menu UI
+public class Back : MonoBehaviour
+{
+
+    /// <summary>
+    /// Reparenting under a new root puts this object in the active scene, so loading scene 0
+    /// destroys it along with that scene.
+    /// </summary>
+    public void GoBack()
+    {
+        //Create an empty gameObject
+        GameObject team = new GameObject();
+        //Make it the parent of the object that holds this script
+        gameObject.transform.parent = team.transform;
+        //Load the first scene, that is the menuUI
+        SceneManager.LoadScene(0);
+
+    }
+}
