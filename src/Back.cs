@@ -15,6 +15,8 @@ public class Back : MonoBehaviour
         GameObject team = new GameObject();
         //Make it the parent of the object that holds this script
         gameObject.transform.parent = team.transform;
+        // The end of a match leaves the time scale at 0, and it survives scene loads.
+        Time.timeScale = 1f;
         //Load the first scene, that is the menuUI
         SceneManager.LoadScene(0);
 
