@@ -21,6 +21,8 @@ public static class Scenes
 
     // The buttons a player clicks that no script holds.
     public static Button soloButton, multiButton, playButton, quitButton, backButton;
+    // The lobby's message panel, hidden until a lobby manager shows it.
+    public static LobbyInfoPanel infoPanel;
 
     public static void Install() => SceneManager.sceneLoaded += (scene, mode) => Build(scene.buildIndex);
 
@@ -182,8 +184,7 @@ public static class Scenes
         }
 
         Fill(Add<LanguageMulti>("LanguageMulti"), field => "");
-        GameObject info = Inactive("LobbyInfoPanel");
-        LobbyInfoPanel infoPanel = info.AddComponent<LobbyInfoPanel>();
+        infoPanel = Inactive("LobbyInfoPanel").AddComponent<LobbyInfoPanel>();
         Fill(infoPanel, field => "");
         infoPanel.singleButton = Add<Button>("InfoButton");
         Fill(Add<LobbyCountdownPanel>("LobbyCountdownPanel"), field => "");

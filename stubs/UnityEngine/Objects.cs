@@ -28,13 +28,9 @@ namespace UnityEngine
             return copy;
         }
 
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            foreach (GameObject go in EngineHost.Live())
-                foreach (Component c in go.components)
-                    if (c is T found) return found;
-            return null;
-        }
+        public static T FindObjectOfType<T>() where T : Object => Found<T>().FirstOrDefault();
+        public static T[] FindObjectsOfType<T>() where T : Object => Found<T>().ToArray();
+        static IEnumerable<T> Found<T>() => EngineHost.Live().SelectMany(go => go.components.OfType<T>());
 
         internal Object Copy() => (Object)MemberwiseClone();
 
