@@ -118,6 +118,17 @@ namespace UnityEngine.EventSystems
 
 namespace UnityEngine.UI
 {
+    static class Control
+    {
+        /// <summary>Sets a control's value; a different value raises its change event, the same value raises nothing.</summary>
+        internal static void Change<T>(ref T current, T value, UnityEvent<T> changed)
+        {
+            if (EqualityComparer<T>.Default.Equals(current, value)) return;
+            current = value;
+            changed.Invoke(value);
+        }
+    }
+
     public class Text : Component
     {
         public string text { get; set; } = "";
@@ -128,7 +139,6 @@ namespace UnityEngine.UI
         public UnityEvent onClick { get; } = new UnityEvent();
     }
 
-    /// <summary>Setting a different value raises onValueChanged; the same value raises nothing.</summary>
     public class Dropdown : Component
     {
         public class OptionData
@@ -146,12 +156,7 @@ namespace UnityEngine.UI
         public int value
         {
             get => current;
-            set
-            {
-                if (value == current) return;
-                current = value;
-                onValueChanged.Invoke(value);
-            }
+            set => Control.Change(ref current, value, onValueChanged);
         }
 
         public void ClearOptions() => options.Clear();
@@ -174,12 +179,7 @@ namespace UnityEngine.UI
         public bool isOn
         {
             get => on;
-            set
-            {
-                if (value == on) return;
-                on = value;
-                onValueChanged.Invoke(value);
-            }
+            set => Control.Change(ref on, value, onValueChanged);
         }
     }
 
@@ -192,12 +192,7 @@ namespace UnityEngine.UI
         public float value
         {
             get => current;
-            set
-            {
-                if (value == current) return;
-                current = value;
-                onValueChanged.Invoke(value);
-            }
+            set => Control.Change(ref current, value, onValueChanged);
         }
     }
 }
