@@ -53,7 +53,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public Transform transform { get; }
         public bool activeSelf { get; internal set; } = true;
-        public GameObject gameObject => this;
 
         public GameObject() : this("New Game Object") { }
 
@@ -102,7 +101,7 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+        public string tag => gameObject.tag;
         internal bool awoken, started;
         internal override bool dead => destroyed || gameObject.destroyed;
 
