@@ -35,8 +35,7 @@ namespace UnityEngine.Networking
         internal static void Start()
         {
             active = true;
-            NetworkBehaviour[] scene = EngineHost.Live().SelectMany(go => go.components.OfType<NetworkBehaviour>()).ToArray();
-            foreach (NetworkBehaviour b in scene) b.OnStartServer();
+            foreach (NetworkBehaviour b in Object.FindObjectsOfType<NetworkBehaviour>()) b.OnStartServer();
         }
     }
 
