@@ -103,15 +103,15 @@ public static class Scenes
 
         GameObject[] players = Characters.Select(name =>
         {
-            // Facing the opponent's goal, toward -z.
             GameObject player = Touching(name, name, new Vector3(0, -0.24f, 1));
-            player.transform.rotation = Quaternion.Euler(0, 180, 0);
             player.SetActive(false);
             player.AddComponent<Rigidbody>();
             player.AddComponent<Animator>();
             player.AddComponent<PlayerControllerSolo>();
             Child(player, "Kick").AddComponent<Kick>().ball = ball.transform;
             Child(player, "Head").AddComponent<Head>().ball = ball.transform;
+            // Facing the opponent's goal, toward -z, with its Kick and Head.
+            player.transform.rotation = Quaternion.Euler(0, 180, 0);
             return player;
         }).ToArray();
         GameObject[] opponents = Characters.Select(name =>

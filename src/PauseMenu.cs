@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Static, so the paused state is shared by every instance and outlives scene loads.
+/// Static, so the paused state is shared by every instance; Quit clears it before leaving.
 /// </summary>
 public class PauseMenu : MonoBehaviour
 {
@@ -55,6 +55,7 @@ public class PauseMenu : MonoBehaviour
         FindObjectOfType<AudioManager>().Play("ConfirmButton");
         // Time scale is global and survives scene loads, so it is reset before leaving.
         Time.timeScale = 1f;
+        IsPaused = false;
         UnityEngine.SceneManagement.SceneManager.LoadScene(UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex - 1);
         FindObjectOfType<AudioManager>().Stop("Game");
         FindObjectOfType<AudioManager>().Play("Theme");

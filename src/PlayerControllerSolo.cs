@@ -59,15 +59,15 @@ public class PlayerControllerSolo : MonoBehaviour
     {
         if (device)
         {
-            if (Input.GetKeyDown("1"))
+            if (Input.GetKeyDown(InputManager.dance1key))
             {
                 anim.Play("Dab", -1, 0f);
             }
-            if (Input.GetKeyDown("2"))
+            if (Input.GetKeyDown(InputManager.dance2key))
             {
                 anim.Play("Troll", -1, 0f);
             }
-            if (Input.GetKeyDown("3"))
+            if (Input.GetKeyDown(InputManager.dance3key))
             {
                 anim.Play("BestFriend", -1, 0f);
             }

@@ -152,7 +152,8 @@ public class KickTests : GameTest
         GameObject kick = KickOf(Player);
         Enter(kick, Ball.gameObject);
         Tap(KeyCode.Mouse0);
-        Close((Vector3.up * 300 + kick.transform.forward * 650) * Frame / 0.1f, ball.velocity);
+        Vector3 forward = Player.transform.forward;
+        Close((Vector3.up * 300 + forward * 650) * Frame / 0.1f, ball.velocity);
         Assert.True(Sound("Shoot").isPlaying && Sound("Ouila").isPlaying);
         Assert.True(Ball.transform.GetChild(0).gameObject.activeSelf);
         EngineHost.Run(2.5f);
@@ -160,12 +161,12 @@ public class KickTests : GameTest
 
         ball.velocity = Vector3.zero;
         Tap(KeyCode.Mouse1);
-        Close(kick.transform.forward * 700 * Frame / 0.1f, ball.velocity);
+        Close(forward * 700 * Frame / 0.1f, ball.velocity);
 
         ball.velocity = Vector3.zero;
         GameObject head = Player.transform.GetChild(1).gameObject;
         Enter(head, Ball.gameObject);
-        Close((Vector3.up * 200 + head.transform.forward * 250) * Frame / 0.1f, ball.velocity);
+        Close((Vector3.up * 200 + forward * 250) * Frame / 0.1f, ball.velocity);
     }
 
     [Fact]
@@ -189,7 +190,7 @@ public class KickTests : GameTest
         Rigidbody ball = Ball.GetComponent<Rigidbody>();
         Enter(KickOf(Player), Ball.gameObject);
         Tap(InputManager.specialkey);
-        Vector3 lob = (KickOf(Player).transform.forward * 500 + Vector3.up * 1500) * Frame / 0.1f;
+        Vector3 lob = (Player.transform.forward * 500 + Vector3.up * 1500) * Frame / 0.1f;
         Close(lob, ball.velocity);
         Assert.True(Ball.transform.GetChild(2).gameObject.activeSelf);
         EngineHost.Run(1f);
@@ -200,7 +201,7 @@ public class KickTests : GameTest
         ball = Ball.GetComponent<Rigidbody>();
         Enter(KickOf(Player), Ball.gameObject);
         Tap(InputManager.specialkey);
-        Close((KickOf(Player).transform.forward * 40000 + Vector3.up * 15000) * Frame, ball.velocity);
+        Close((Player.transform.forward * 40000 + Vector3.up * 15000) * Frame, ball.velocity);
         Assert.Equal(1f, ball.mass);
         EngineHost.Run(0.5f);
         Assert.Equal(0.1f, ball.mass);
@@ -210,7 +211,7 @@ public class KickTests : GameTest
         Enter(KickOf(Player), SpawnAI.AI);
         Tap(InputManager.specialkey);
         Assert.False(opponent.isKinematic);
-        Close(KickOf(Player).transform.forward * 12000 * Frame, opponent.velocity);
+        Close(Player.transform.forward * 12000 * Frame, opponent.velocity);
         EngineHost.Run(1f);
         Assert.True(opponent.isKinematic);
     }
@@ -361,9 +362,15 @@ public class PauseTests : GameTest
         Tap(KeyCode.Escape);
         Assert.Equal((false, 1f, true, CursorLockMode.Locked), (pause.pauseMenu.activeSelf, Time.timeScale, Sound("ButtonSound").isPlaying, Cursor.lockState));
 
+        Tap(KeyCode.Escape);
         pause.Quit();
-        Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal((0, 1f), (SceneManager.GetActiveScene().buildIndex, Time.timeScale));
         Assert.Equal((false, true, true), (Sound("Game").isPlaying, Sound("Theme").isPlaying, Sound("ConfirmButton").isPlaying));
+
+        // The next match's first Escape pauses it.
+        Match();
+        Tap(KeyCode.Escape);
+        Assert.True(Find<PauseMenu>().pauseMenu.activeSelf);
     }
 
     [Fact]

@@ -146,6 +146,16 @@ public class KeyBindingTests : GameTest
         EngineHost.Type(KeyCode.Z);
         EngineHost.Run(0.1f);
         Assert.Equal((KeyCode.Z, (int)KeyCode.Z, "Z"), (InputManager.forward, PlayerPrefs.GetInt("forwardKey"), keys.forwardText.text));
+
+        // A rebound dance key plays its emote in the match.
+        keys.SendText(keys.dance1Text);
+        keys.StartAssignment("dance1");
+        EngineHost.Type(KeyCode.V);
+        EngineHost.Run(0.1f);
+        Assert.Equal("V", keys.dance1Text.text);
+        Match();
+        Tap(KeyCode.V);
+        Assert.True(Playing("Dab", Player));
     }
 
     [Fact]
