@@ -97,10 +97,9 @@ public class BallController : MonoBehaviour
         // Player and opponent are picked from the arrays by the chosen character index, so both
         // arrays need an entry for every index.
         player[SelectorMenu.i].position = new Vector3(0, -0.24f, 1);
-        // An all-zero quaternion is not a valid rotation; it is used here as the reset facing.
-        player[SelectorMenu.i].rotation = new Quaternion(0, 0, 0, 0);
+        player[SelectorMenu.i].rotation = Quaternion.identity;
         AI[SelectorMenu.i].position = new Vector3(0, -0.24f, -1);
-        AI[SelectorMenu.i].rotation = new Quaternion(0, 0, 0, 0);
+        AI[SelectorMenu.i].rotation = Quaternion.identity;
         ball.position = new Vector3(0, -0.135f, 0);
         ball.gameObject.GetComponent<Rigidbody>().velocity = Vector3.zero;
         ball.gameObject.GetComponent<Rigidbody>().isKinematic = false;

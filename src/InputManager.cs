@@ -42,6 +42,8 @@ public class InputManager : MonoBehaviour
         pass = (KeyCode)PlayerPrefs.GetInt("passJoy", (int)KeyCode.JoystickButton1);
         pause = (KeyCode)PlayerPrefs.GetInt("pause", (int)KeyCode.JoystickButton8);
         // Axis names are saved as strings rather than as KeyCode values.
+        verticalarrow = PlayerPrefs.GetString("verticalArrow", "VerticalArrowPS4");
+        horizontalarrow = PlayerPrefs.GetString("horizontalArrow", "HorizontalArrowPS4");
         horizontalright = PlayerPrefs.GetString("horizontalJoyRight", "HorizontalJoyRightPS4");
     }
 

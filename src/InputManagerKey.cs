@@ -69,10 +69,10 @@ public class InputManagerKey : MonoBehaviour
         buttonText = text;
     }
 
-    //This coroutine waits until a key is typed before doing anything
+    //This coroutine waits until OnGUI has taken a typed key before doing anything
     IEnumerator WaitForKey()
     {
-        while (!keyEvent.isKey)
+        while (waitingForKey)
             yield return null;
     }
 

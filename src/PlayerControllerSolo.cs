@@ -209,9 +209,7 @@ public class PlayerControllerSolo : MonoBehaviour
             {
                 player.Rotate(-Vector3.up * speed * Time.deltaTime * 80);
             }
-            // GetKey repeats every frame, so koh and eddy restart their animation each frame the
-            // button is held.
-            if (Input.GetKey(InputManager.specialjoy))
+            if (Input.GetKeyDown(InputManager.specialjoy))
             {
                 if (lil && !isDashing)
                 {

@@ -24,18 +24,20 @@ public class Timer : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        // The whole second before this frame: each countdown sound plays once, as its second begins.
+        int last = (int)timer;
         timer -= Time.deltaTime;
         if(timer > 0){
             // The cast truncates, so 10 matches for every frame while timer is in [10, 11).
             if((int)timer == 10){
                 neige.SetActive(true);
-            }if((int)timer == 3){
+            }if((int)timer == 3 && last != 3){
                 FindObjectOfType<AudioManager>().Play("3");
-            }if((int)timer == 2){
+            }if((int)timer == 2 && last != 2){
                 FindObjectOfType<AudioManager>().Play("2");
-            }if((int)timer == 1){
+            }if((int)timer == 1 && last != 1){
                 FindObjectOfType<AudioManager>().Play("1");
-            }if((int)timer == 0){
+            }if((int)timer == 0 && last != 0){
                 FindObjectOfType<AudioManager>().Play("0");
             }
             // Example: timer 125.4 gives min 2 and sec 5.4, shown as "2 : 5".
@@ -57,6 +59,6 @@ public class Timer : MonoBehaviour
             }
             end.SetActive(true);
         }
-        time.text = min.ToString() + " : " + sec.ToString("f0");
+        time.text = min.ToString() + " : " + ((int)sec).ToString();
     }
 }

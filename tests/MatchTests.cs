@@ -39,8 +39,8 @@ public class MatchStartTests : GameTest
         EngineHost.Run(2f);
         Assert.Equal(frozen, timer.time.text);
         Until(() => Timer.InGame);
-        EngineHost.Run(2f);
-        Assert.Equal("2 : 58", timer.time.text);
+        EngineHost.Run(2.5f);
+        Assert.Equal("2 : 57", timer.time.text);
     }
 }
 

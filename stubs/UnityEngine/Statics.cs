@@ -66,7 +66,7 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>The GUI event of the frame, for OnGUI: a key event when the host typed one.</summary>
+    /// <summary>The GUI event that OnGUI handles: a key event when the host typed one, else a repaint.</summary>
     public class Event
     {
         public static Event current { get; internal set; } = new Event(KeyCode.None);
