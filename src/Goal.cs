@@ -55,11 +55,11 @@ public class Goal : NetworkBehaviour
 			{
 				if (but1Active) //if goal base(1) is active
 				{
-					Rpca();
+					RpcScoreTeam1();
 				}
 				else
 				{
-					Rpcb();
+					RpcScoreTeam2();
 				}
 
 				//destroy ball on goal
@@ -72,7 +72,7 @@ public class Goal : NetworkBehaviour
 
 
 	[ClientRpc]
-	void Rpca()
+	void RpcScoreTeam1()
 	{
 		goal1++;    //increment score of team 1
 		score1.text = "Team 1 : " + goal1;
@@ -85,7 +85,7 @@ public class Goal : NetworkBehaviour
 	}
 
 	[ClientRpc]
-	void Rpcb()
+	void RpcScoreTeam2()
 	{
 		goal2++;    //increment score of team 2
 		score2.text = "Team 2 : " + goal2;
@@ -102,12 +102,7 @@ public class Goal : NetworkBehaviour
 	void SpawnBallOnServer()
 	{
 		// New balls always start at the world origin with no rotation.
-		Vector3 spawnPoint = new Vector3(0, 0, 0);
-
-		Quaternion rotated = Quaternion.Euler(0, 0, 0);
-
-
-		GameObject go = Instantiate(ballPrefab, spawnPoint, rotated) as GameObject; //create ball
+		GameObject go = Instantiate(ballPrefab, Vector3.zero, Quaternion.identity); //create ball
 		NetworkServer.Spawn(go);//spawn ball on server
 
 		// Keeps ballSpawner.ballPrefab2 pointing at the ball now in play.
