@@ -60,13 +60,13 @@ public static class Program
         EngineHost.RunFrame(Frame);
         NetworkGameManager manager = Object.FindObjectOfType<NetworkGameManager>();
         manager.StartHost();
-        Console.Write($"scene {SceneManager.GetActiveScene().buildIndex}, hosting: ball at {ballSpawner.ballPrefab2.transform.position}; ");
+        Console.Write($"scene {SceneManager.GetActiveScene().buildIndex}, hosting: ball at {ballSpawner.ball.transform.position}; ");
         NetworkConnection first = new NetworkConnection(), second = new NetworkConnection();
         manager.OnServerAddPlayer(first, 0);
         Console.Write($"one player: {States()}; ");
         manager.OnServerAddPlayer(second, 0);
         Console.WriteLine($"two players: {States()}");
-        GameObject.FindGameObjectsWithTag("But1")[0].SendMessage("OnTriggerEnter", ballSpawner.ballPrefab2.GetComponent<Collider>());
+        GameObject.FindGameObjectsWithTag("But1")[0].SendMessage("OnTriggerEnter", ballSpawner.ball.GetComponent<Collider>());
         Console.Write($"   Ball in But1: '{Object.FindObjectOfType<Goal>().score1.text}'; ");
         manager.OnServerDisconnect(first);
         Console.WriteLine($"one player left, the other: {States()}");

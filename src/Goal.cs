@@ -105,8 +105,8 @@ public class Goal : NetworkBehaviour
 		GameObject go = Instantiate(ballPrefab, Vector3.zero, Quaternion.identity); //create ball
 		NetworkServer.Spawn(go);//spawn ball on server
 
-		// Keeps ballSpawner.ballPrefab2 pointing at the ball now in play.
-		ballSpawner.ballPrefab2 = go;   //change the value of ball spawner on goal
+		// Keeps ballSpawner.ball pointing at the ball now in play.
+		ballSpawner.ball = go;   //change the value of ball spawner on goal
 	}
 
 

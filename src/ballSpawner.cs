@@ -8,14 +8,12 @@ public class ballSpawner : NetworkBehaviour
 {
     public override void OnStartServer()
     {
-        Vector3 position = new Vector3(0, 0, 0);
-        Quaternion quaternion = Quaternion.Euler(0, 0, 0);
-        GameObject BallInstance = Instantiate(ballPrefab, position, quaternion);
+        GameObject BallInstance = Instantiate(ballPrefab, Vector3.zero, Quaternion.identity);
         // The static field holds the scene instance, not the prefab, so other code can reach the
         // live ball.
-        ballPrefab2 = BallInstance;
+        ball = BallInstance;
         NetworkServer.Spawn(BallInstance);
     }
     public GameObject ballPrefab;
-    public static GameObject ballPrefab2;
+    public static GameObject ball;
 }

@@ -20,7 +20,7 @@ public class MultiplayerTests : GameTest
         Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
         NetworkGameManager manager = Find<NetworkGameManager>();
         manager.StartHost();
-        GameObject ball = ballSpawner.ballPrefab2;
+        GameObject ball = ballSpawner.ball;
         Assert.Equal("ball", GameObject.FindGameObjectsWithTag("ball").Single().tag);
         Assert.Same(ball, GameObject.FindGameObjectsWithTag("ball")[0]);
 
@@ -42,8 +42,8 @@ public class MultiplayerTests : GameTest
         Assert.Equal("Team 1 : 1", goal.score1.text);
         Assert.Equal(new[] { false, false, true, true }, goal.flames.Select(f => f.activeSelf));
         Assert.True(ball == null);
-        Assert.Same(ballSpawner.ballPrefab2, GameObject.FindGameObjectsWithTag("ball").Single());
-        Close(Vector3.zero, ballSpawner.ballPrefab2.transform.position);
+        Assert.Same(ballSpawner.ball, GameObject.FindGameObjectsWithTag("ball").Single());
+        Close(Vector3.zero, ballSpawner.ball.transform.position);
         EngineHost.Run(3f);
         Assert.All(goal.flames, f => Assert.False(f.activeSelf));
 
@@ -64,7 +64,7 @@ public class MultiplayerTests : GameTest
 
         NetworkGameManager manager = Find<NetworkGameManager>();
         manager.StartHost();
-        Enter(goal.gameObject, ballSpawner.ballPrefab2);
+        Enter(goal.gameObject, ballSpawner.ball);
         Assert.Equal("Team 2 : 1", goal.score2.text);
         Assert.Equal(new[] { true, true, false, false }, goal.flames.Select(f => f.activeSelf));
 
