@@ -96,10 +96,10 @@ public class BallController : MonoBehaviour
 
         // Player and opponent are picked from the arrays by the chosen character index, so both
         // arrays need an entry for every index.
-        player[SelectorMenu.i].position = new Vector3(0, -0.24f, 1);
-        player[SelectorMenu.i].rotation = Quaternion.identity;
-        AI[SelectorMenu.i].position = new Vector3(0, -0.24f, -1);
-        AI[SelectorMenu.i].rotation = Quaternion.identity;
+        player[SelectorMenu.selected].position = new Vector3(0, -0.24f, 1);
+        player[SelectorMenu.selected].rotation = Quaternion.identity;
+        AI[SelectorMenu.selected].position = new Vector3(0, -0.24f, -1);
+        AI[SelectorMenu.selected].rotation = Quaternion.identity;
         ball.position = new Vector3(0, -0.135f, 0);
         ball.gameObject.GetComponent<Rigidbody>().velocity = Vector3.zero;
         ball.gameObject.GetComponent<Rigidbody>().isKinematic = false;

@@ -11,7 +11,7 @@ public class SelectorMenu: MonoBehaviour
     /// Static, so SpawnPlayer and SpawnAI activate the same slot in their own arrays, which must be
     /// at least as long.
     /// </summary>
-    public static int i = 0;
+    public static int selected = 0;
     public GameObject background;
     private Transform character;
     public static bool _1v1;
@@ -20,25 +20,25 @@ public class SelectorMenu: MonoBehaviour
 
     void Start()
     {
-        charac[i].SetActive(true);
+        charac[selected].SetActive(true);
         _1v1=true;
         diff=1;
     }
 
     void Update(){
         if(Input.GetMouseButton(0)){
-            charac[i].transform.Rotate(new Vector3(0,Input.GetAxis("Mouse X")*5,0));
+            charac[selected].transform.Rotate(new Vector3(0,Input.GetAxis("Mouse X")*5,0));
         }
     }
     
     public void Selector(int index){
         // Resets the mouse-drag spin of the current character before any switch.
-        charac[i].transform.SetPositionAndRotation(charac[i].transform.position, new Quaternion(0f, 180f, 0f, 0f));
+        charac[selected].transform.SetPositionAndRotation(charac[selected].transform.position, new Quaternion(0f, 180f, 0f, 0f));
         // The same index or one out of range leaves the selection unchanged.
-        if(index!=i && index>=0 && index<charac.Length){
-            charac[i].SetActive(false);
-            i=index;
-            charac[i].SetActive(true);
+        if(index!=selected && index>=0 && index<charac.Length){
+            charac[selected].SetActive(false);
+            selected=index;
+            charac[selected].SetActive(true);
         }
     }
 

@@ -8,7 +8,7 @@ public class SpawnAI : MonoBehaviour
     void Start()
     {
         // Uses the player's pick index, so the AI gets the matching slot.
-        charac[SelectorMenu.i].SetActive(true);
-        AI = charac[SelectorMenu.i];
+        charac[SelectorMenu.selected].SetActive(true);
+        AI = charac[SelectorMenu.selected];
     }
 }

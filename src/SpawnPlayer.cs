@@ -12,6 +12,6 @@ public class SpawnPlayer : MonoBehaviour
         Cursor.visible = false; // Rend le curseur invisible
         // Pausing and the end of a match both leave the time scale at 0, so it is restored here.
         Time.timeScale = 1f; // Reprend le temps
-        charac[SelectorMenu.i].SetActive(true);
+        charac[SelectorMenu.selected].SetActive(true);
     }
 }

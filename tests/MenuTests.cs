@@ -187,7 +187,7 @@ public class SelectorTests : GameTest
         SelectorMenu selector = Find<SelectorMenu>();
         Assert.True(selector.charac[0].activeSelf);
         selector.Selector(2);
-        Assert.Equal((false, true, 2), (selector.charac[0].activeSelf, selector.charac[2].activeSelf, SelectorMenu.i));
+        Assert.Equal((false, true, 2), (selector.charac[0].activeSelf, selector.charac[2].activeSelf, SelectorMenu.selected));
 
         EngineHost.Press(KeyCode.Mouse0);
         EngineHost.SetAxis("Mouse X", 2);
@@ -196,7 +196,7 @@ public class SelectorTests : GameTest
         Assert.Equal(10f, Vector3.Angle(Vector3.forward, selector.charac[2].transform.forward), 3);
 
         selector.Back();
-        Assert.Equal((true, false, 0), (selector.charac[0].activeSelf, selector.charac[2].activeSelf, SelectorMenu.i));
+        Assert.Equal((true, false, 0), (selector.charac[0].activeSelf, selector.charac[2].activeSelf, SelectorMenu.selected));
         Assert.Equal(180f, Vector3.Angle(Vector3.forward, selector.charac[2].transform.forward), 3);
 
         selector.modeDropdown.value = 1;
@@ -221,7 +221,7 @@ public class SelectorTests : GameTest
         foreach (int index in new[] { 1, 4, -1 })
         {
             selector.Selector(index);
-            Assert.Equal((1, true), (SelectorMenu.i, selector.charac[1].activeSelf));
+            Assert.Equal((1, true), (SelectorMenu.selected, selector.charac[1].activeSelf));
         }
     }
 }

@@ -16,7 +16,7 @@ public abstract class GameTest
     protected GameTest()
     {
         EngineHost.Reset();
-        SelectorMenu.i = 0;
+        SelectorMenu.selected = 0;
         AIController.InCollision = false;
         Scenes.Install();
     }
