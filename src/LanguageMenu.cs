@@ -90,36 +90,36 @@ public class LanguageMenu : MonoBehaviour
         V2.text = Translation[l]["V2"];
         AI.text = Translation[l]["AI"];
 
-        //We create a new List of string for the Languages Available
-        List<string> langages = new List<string>();
+        //We create a new List of string for the options of each translated dropdown
+        List<string> options = new List<string>();
 
-        //We give it the translation needed for each dropdown that have languages selectables
-        langages.Add(Translation[l]["G1"]);
-        langages.Add(Translation[l]["G2"]);
-        langages.Add(Translation[l]["G3"]);
+        //We give it the translation needed for each dropdown that has translated options
+        options.Add(Translation[l]["G1"]);
+        options.Add(Translation[l]["G2"]);
+        options.Add(Translation[l]["G3"]);
         // Each list keeps the same count and order in every language, so a selected index means
         // the same thing after a language change.
         graphicsDropdown.ClearOptions();
-        graphicsDropdown.AddOptions(langages);
+        graphicsDropdown.AddOptions(options);
         graphicsDropdown.RefreshShownValue();
 
-        langages = new List<string>();
+        options = new List<string>();
 
-        langages.Add(Translation[l]["D1"]);
-        langages.Add(Translation[l]["D2"]);
-        langages.Add(Translation[l]["D3"]);
-        langages.Add(Translation[l]["D4"]);
+        options.Add(Translation[l]["D1"]);
+        options.Add(Translation[l]["D2"]);
+        options.Add(Translation[l]["D3"]);
+        options.Add(Translation[l]["D4"]);
         deviceDropdown.ClearOptions();
-        deviceDropdown.AddOptions(langages);
+        deviceDropdown.AddOptions(options);
         deviceDropdown.RefreshShownValue();
 
-        langages = new List<string>();
+        options = new List<string>();
 
-        langages.Add(Translation[l]["AI1"]);
-        langages.Add(Translation[l]["G2"]);
-        langages.Add(Translation[l]["AI2"]);
+        options.Add(Translation[l]["AI1"]);
+        options.Add(Translation[l]["G2"]);
+        options.Add(Translation[l]["AI2"]);
         difficultyDropdown.ClearOptions();
-        difficultyDropdown.AddOptions(langages);
+        difficultyDropdown.AddOptions(options);
         difficultyDropdown.RefreshShownValue();
 
         //We set the preference of language with the language selected

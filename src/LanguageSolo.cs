@@ -24,10 +24,8 @@ public class LanguageSolo : MonoBehaviour
 
     private void SetLanguage(int l)
     {
-        //We setup a dictionnary where we can storage all the language set
-        Dictionary<string, string>[] Translation = new Dictionary<string, string>[2];
         //We sets the file where the language varibales are defined
-        Translation = LanguageData.SoloLanguage();
+        Dictionary<string, string>[] Translation = LanguageData.SoloLanguage();
         
         //We get reference with my text variable and set it with the corresponding text to language correspondig
         R.text = Translation[l]["R"];
