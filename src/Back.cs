@@ -12,9 +12,9 @@ public class Back : MonoBehaviour
     public void GoBack()
     {
         //Create an empty gameObject
-        GameObject team = new GameObject();
+        GameObject root = new GameObject();
         //Make it the parent of the object that holds this script
-        gameObject.transform.parent = team.transform;
+        gameObject.transform.parent = root.transform;
         // The end of a match leaves the time scale at 0, and it survives scene loads.
         Time.timeScale = 1f;
         //Load the first scene, that is the menuUI
